@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Quit : MonoBehaviour
+{
+
+    private void OnMouseDown()
+    {
+        // Has no effect in the editor or in a web build.
+        Application.Quit();
+    }
+}
