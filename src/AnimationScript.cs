@@ -101,11 +101,10 @@ public class AnimationScript : MonoBehaviour
                     case "DiagDownLeft":
                         animator.Play("DiagDownRight");
                         break;
+                    default:
+                        animator.Play(direction);
+                        break;
                 }
-
-                // Called after the switch, so for the left cases this Play overrides the mirrored
-                // clip within the same step.
-                animator.Play(direction);
              }
          }
 
