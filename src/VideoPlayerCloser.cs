@@ -6,6 +6,7 @@ public class VideoPlayerCloser : MonoBehaviour
 {
     public VideoClip videoClip;
     public VideoPlayer videoPlayer;
+    bool started;
     void Awake()
     {
         videoPlayer = gameObject.GetComponent<VideoPlayer>();
@@ -16,9 +17,10 @@ public class VideoPlayerCloser : MonoBehaviour
     
     void Update()
     {
-        // isPlaying is also false before playback has started, so the player may be disabled
-        // before the clip runs.
-        if (!videoPlayer.isPlaying)
+        // isPlaying is also false while the clip prepares, so the player waits until it has played.
+        if (videoPlayer.isPlaying)
+            started = true;
+        if (started && !videoPlayer.isPlaying)
         {
             videoPlayer.enabled = false;
         }

@@ -6,14 +6,16 @@ using UnityEngine.UI;
 public class quit : MonoBehaviour
 {
     public VideoPlayer vid;
+    bool started;
     // Update is called once per frame
 
     void Update()
     {
 
-        // isPlaying is also false before the video starts, so the menu may load at once if
-        // playback has not begun.
-        if(!vid.isPlaying)
+        // isPlaying is also false while the video prepares, so the menu waits until it has played.
+        if(vid.isPlaying)
+            started = true;
+        if(started && !vid.isPlaying)
         {
             SceneManager.LoadScene("MainMenu");
         }

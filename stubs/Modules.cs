@@ -51,8 +51,9 @@ namespace UnityEngine.Video
     }
 
     /// <summary>
-    /// Plays on Awake unless told otherwise; time advances each frame and playback stops once the
-    /// clip's length has passed.
+    /// Plays on Awake unless told otherwise; Play prepares the clip first, so isPlaying turns true
+    /// at the end of that frame. Time advances each frame and playback stops once the clip's length
+    /// has passed.
     /// </summary>
     public class VideoPlayer : Behaviour
     {
@@ -60,10 +61,11 @@ namespace UnityEngine.Video
         public bool playOnAwake = true;
         public double time;
         public bool isPlaying { get; private set; }
+        bool preparing;
 
         public void Play()
         {
-            isPlaying = true;
+            preparing = true;
         }
 
         internal override void Wake()
@@ -74,6 +76,11 @@ namespace UnityEngine.Video
 
         internal override void Tick()
         {
+            if (preparing)
+            {
+                preparing = false;
+                isPlaying = true;
+            }
             if (!isPlaying)
                 return;
             time += Time.deltaTime;
