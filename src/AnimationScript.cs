@@ -21,10 +21,6 @@ public class AnimationScript : MonoBehaviour
 
         // Reset every step so that with no input nothing is played and only the Idle flag changes.
         direction="none";
- 
-         float x = Input.GetAxisRaw("Horizontal");
- 
-         float y = Input.GetAxisRaw("Vertical");
 
          bool idle=true;
 
