@@ -46,13 +46,13 @@ public class MusicManager : MonoBehaviour
 
     public static IEnumerator FadeOut(AudioSource audioSource, float FadeTime)
     {
-        float startVolume = 0.2f;
+        float volumeStep = 0.2f;
 
         while (audioSource.volume > 0f)
         {
             // Steps by 0.2 × deltaTime / FadeTime; with 0.15 that is about 1.33 volume per second,
             // so a fade from 1 takes about 0.75 s.
-            audioSource.volume -= startVolume * Time.deltaTime / FadeTime;
+            audioSource.volume -= volumeStep * Time.deltaTime / FadeTime;
 
             yield return null;
         }
@@ -63,7 +63,7 @@ public class MusicManager : MonoBehaviour
 
     public static IEnumerator FadeIn(AudioSource audioSource, float FadeTime)
     {
-        float startVolume = 0.2f;
+        float volumeStep = 0.2f;
         // Always restarts from silence, so a fade-in on a layer already playing will jump down
         // first.
         audioSource.volume = 0;
@@ -71,7 +71,7 @@ public class MusicManager : MonoBehaviour
         // Same rate as FadeOut: with FadeTime 0.15, about 0.75 s from 0 to 1.
         while (audioSource.volume < 1f)
         {
-            audioSource.volume += startVolume * Time.deltaTime / FadeTime;
+            audioSource.volume += volumeStep * Time.deltaTime / FadeTime;
 
             yield return null;
         }
